@@ -264,6 +264,10 @@ namespace PayrollSettlement {
         {
             g_valueA = valueA;
             g_valueB = valueB;
+            if (com != null)
+            {
+                ((IClientChannel)com).Abort();
+            }
             com = new ServiceWrapper<ISettlementWcf>(valueA, valueB).Channel;
         }
 
@@ -286,13 +290,13 @@ namespace PayrollSettlement {
             {
                 p_data_out = 0;
                 p_txtError = ex.Message;
-                return 0;
+                return 1;
             }
             catch (TimeoutException ex)
             {
                 p_data_out = 0;
                 p_txtError = ex.Message;
-                return 0;
+                return 1;
             }
             catch (Exception ex)
             {
@@ -517,13 +521,13 @@ namespace PayrollSettlement {
             {
                 pDataOut = 0;
                 pStError = ex.Message;
-                return 0;
+                return 1;
             }
             catch (TimeoutException ex)
             {
                 pDataOut = 0;
                 pStError = ex.Message;
-                return 0;
+                return 1;
             }
             catch (Exception ex)
             {

@@ -47,7 +47,7 @@ namespace PayrollSettlement.Tests
             Assert.Equal(1, Conectar(""));
             Assert.Equal("Usuario no informado", error);
             host.Close();
-            Assert.Equal(0, cliente.ProgramLogin(new object[] { "admin" }, out datos, out error));
+            Assert.Equal(1, cliente.ProgramLogin(new object[] { "admin" }, out datos, out error));
             Assert.NotEmpty(error);
         }
 
