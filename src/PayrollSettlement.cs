@@ -9,7 +9,7 @@ namespace PayrollSettlement {
     [Guid("93A95E50-7595-4AAA-B099-702C0FE4F5C7")]
     public interface ISettlementCom
     {
-        void Set_Appserver(string valueA, string valueB);
+        void Set_Appserver(string pStServidor, string pStServicio);
         int ProgramLogin(object p_data_in, out object p_data_out, out string p_txtError);
         int Generic(object pDataIN, out object pDataOUT);
         System.DateTime BuscarFechaServidor();
@@ -36,8 +36,8 @@ namespace PayrollSettlement {
         object g_data_in;
         object g_data_out;
         string g_Txterror;
-        string g_valueA;
-        string g_valueB;
+        string g_Servidor;
+        string g_Servicio;
 
         public SettlementComClient()
         {
@@ -46,7 +46,7 @@ namespace PayrollSettlement {
 
         private void InicializaServer()
         {
-            Set_Appserver(g_valueA, g_valueB);
+            Set_Appserver(g_Servidor, g_Servicio);
             if (ProgramLogin(g_data_in, out g_data_out, out g_Txterror) == 1)
             {
                 throw new COMException(g_Txterror);
@@ -260,15 +260,15 @@ namespace PayrollSettlement {
             }
         }
 
-        public void Set_Appserver(string valueA, string valueB)
+        public void Set_Appserver(string pStServidor, string pStServicio)
         {
-            g_valueA = valueA;
-            g_valueB = valueB;
+            g_Servidor = pStServidor;
+            g_Servicio = pStServicio;
             if (com != null)
             {
                 ((IClientChannel)com).Abort();
             }
-            com = new ServiceWrapper<ISettlementWcf>(valueA, valueB).Channel;
+            com = new ServiceWrapper<ISettlementWcf>(pStServidor, pStServicio).Channel;
         }
 
         public int ProgramLogin(object p_data_in, out object p_data_out, out string p_txtError)
