@@ -57,9 +57,7 @@ namespace PayrollSettlement {
         {
             try
             {
-                object result;
-                result = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-                return ((result == null) ? DBNull.Value : result);
+                return com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData) ?? DBNull.Value;
             }
             catch (FaultException ex)
             {
@@ -68,16 +66,12 @@ namespace PayrollSettlement {
             catch (CommunicationException)
             {
                 InicializaServer();
-                object result;
-                result = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-                return ((result == null) ? DBNull.Value : result);
+                return com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData) ?? DBNull.Value;
             }
             catch (TimeoutException)
             {
                 InicializaServer();
-                object result;
-                result = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-                return ((result == null) ? DBNull.Value : result);
+                return com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData) ?? DBNull.Value;
             }
             catch (Exception ex)
             {
@@ -96,12 +90,11 @@ namespace PayrollSettlement {
             {
                 Params = "";
             }
-            var parameter = Params is Object[] && !(Params is DBNull) ? (object[])Params : new object[] { Params };
+            var parameter = Params as object[] ?? new object[] { Params };
 
             try
             {
-                object result;
-                result = com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref parameter, ref OwnerData);
+                var result = com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref parameter, ref OwnerData);
                 Params = "";
                 return result;
             }
@@ -112,16 +105,14 @@ namespace PayrollSettlement {
             catch (CommunicationException)
             {
                 InicializaServer();
-                object result;
-                result = com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref parameter, ref OwnerData);
+                var result = com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref parameter, ref OwnerData);
                 Params = "";
                 return result;
             }
             catch (TimeoutException)
             {
                 InicializaServer();
-                object result;
-                result = com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref parameter, ref OwnerData);
+                var result = com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref parameter, ref OwnerData);
                 Params = "";
                 return result;
             }
