@@ -267,9 +267,8 @@ namespace PayrollSettlement {
             try
             {
                 g_data_in = p_data_in;
-                var arrayNet = ((object[])p_data_in);
                 object[] pDataOUT;
-                var result = com.ProgramLogin(arrayNet, out pDataOUT, out p_txtError);
+                var result = com.ProgramLogin((object[])p_data_in, out pDataOUT, out p_txtError);
                 p_data_out = pDataOUT;
                 return result;
             }
@@ -301,7 +300,7 @@ namespace PayrollSettlement {
             if (pDataIN is DBNull)
                 arrayGd = new object[] { "" };
             else
-                arrayGd = ((object[])pDataIN);
+                arrayGd = (object[])pDataIN;
 
             try
             {
@@ -332,8 +331,7 @@ namespace PayrollSettlement {
         {
             try
             {
-                var result = com.BuscarFechaServidor();
-                return result;
+                return com.BuscarFechaServidor();
             }
             catch (FaultException ex)
             {
@@ -382,9 +380,8 @@ namespace PayrollSettlement {
         {
             try
             {
-                var ld_object = ((object[])pArrPrograma);
                 object[] ld_PDataOut;
-                com.BuscarPathProgramaArreglo(ld_object, pStParams, pStTipUsua, pStCodUsua, out ld_PDataOut);
+                com.BuscarPathProgramaArreglo((object[])pArrPrograma, pStParams, pStTipUsua, pStCodUsua, out ld_PDataOut);
                 pDataOUT = ld_PDataOut;
             }
             catch (FaultException ex)
@@ -409,9 +406,7 @@ namespace PayrollSettlement {
         {
             try
             {
-                var ld_PDataIn = (object[])pDataIN;
-                var result = com.GenerarRMT(ld_PDataIn);
-                return result;
+                return com.GenerarRMT((object[])pDataIN);
             }
             catch (FaultException ex)
             {
@@ -435,8 +430,7 @@ namespace PayrollSettlement {
         {
             try
             {
-                var ld_PDataIn = (object[])pDataIN;
-                com.AsignaEmpresa(ld_PDataIn);
+                com.AsignaEmpresa((object[])pDataIN);
             }
             catch (FaultException ex)
             {
@@ -460,9 +454,8 @@ namespace PayrollSettlement {
         {
             try
             {
-                var ld_PDataIn = (object[])pDataIN;
                 object[] ld_PDataOut;
-                var result = com.EjecutarSQL(ld_PDataIn, out ld_PDataOut, out pStError);
+                var result = com.EjecutarSQL((object[])pDataIN, out ld_PDataOut, out pStError);
                 pDataOUT = ld_PDataOut;
                 return result;
             }
@@ -473,18 +466,16 @@ namespace PayrollSettlement {
             catch (CommunicationException)
             {
                 InicializaServer();
-                var ld_PDataIn = (object[])pDataIN;
                 object[] ld_PDataOut;
-                var result = com.EjecutarSQL(ld_PDataIn, out ld_PDataOut, out pStError);
+                var result = com.EjecutarSQL((object[])pDataIN, out ld_PDataOut, out pStError);
                 pDataOUT = ld_PDataOut;
                 return result;
             }
             catch (TimeoutException)
             {
                 InicializaServer();
-                var ld_PDataIn = (object[])pDataIN;
                 object[] ld_PDataOut;
-                var result = com.EjecutarSQL(ld_PDataIn, out ld_PDataOut, out pStError);
+                var result = com.EjecutarSQL((object[])pDataIN, out ld_PDataOut, out pStError);
                 pDataOUT = ld_PDataOut;
                 return result;
             }
@@ -498,9 +489,8 @@ namespace PayrollSettlement {
         {
             try
             {
-                var ld_PDataIn = (object[])pDataIn;
                 object[] ld_PDataOut;
-                var result = com.Procesar(ld_PDataIn, out ld_PDataOut, out pStError);
+                var result = com.Procesar((object[])pDataIn, out ld_PDataOut, out pStError);
                 pDataOut = ld_PDataOut;
                 return result;
             }
@@ -530,9 +520,8 @@ namespace PayrollSettlement {
         {
             try
             {
-                var ld_PDataIn = (object[])pDataIn;
                 object[] ld_PDataOut;
-                var result = com.Progreso(ld_PDataIn, out ld_PDataOut, out pStError);
+                var result = com.Progreso((object[])pDataIn, out ld_PDataOut, out pStError);
                 pDataOut = ld_PDataOut;
                 return result;
             }
@@ -543,18 +532,16 @@ namespace PayrollSettlement {
             catch (CommunicationException)
             {
                 InicializaServer();
-                var ld_PDataIn = (object[])pDataIn;
                 object[] ld_PDataOut;
-                var result = com.Progreso(ld_PDataIn, out ld_PDataOut, out pStError);
+                var result = com.Progreso((object[])pDataIn, out ld_PDataOut, out pStError);
                 pDataOut = ld_PDataOut;
                 return result;
             }
             catch (TimeoutException)
             {
                 InicializaServer();
-                var ld_PDataIn = (object[])pDataIn;
                 object[] ld_PDataOut;
-                var result = com.Progreso(ld_PDataIn, out ld_PDataOut, out pStError);
+                var result = com.Progreso((object[])pDataIn, out ld_PDataOut, out pStError);
                 pDataOut = ld_PDataOut;
                 return result;
             }
@@ -568,9 +555,8 @@ namespace PayrollSettlement {
         {
             try
             {
-                var ld_PDataIn = (object[])pDataIn;
                 object[] ld_PDataOut;
-                var result = com.BorrarSimulacion(ld_PDataIn, out ld_PDataOut, out pStError);
+                var result = com.BorrarSimulacion((object[])pDataIn, out ld_PDataOut, out pStError);
                 pDataOut = ld_PDataOut;
                 return result;
             }
